@@ -267,13 +267,13 @@ namespace CeboMsrNet
       [DllImport(DLLx64, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrGetCounterEnable")]
       private static extern uint CeboMsrGetCounterEnable64(uint handle, uint ioId, ref int enabled);
       [DllImport(DLLx86, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrSetCounterConfig")]
-      private static extern uint CeboMsrSetCounterConfig86(uint handle, uint ioId, uint triggerConfigId);
+      private static extern uint CeboMsrSetCounterConfig86(uint handle, uint ioId, uint counterConfigId);
       [DllImport(DLLx64, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrSetCounterConfig")]
-      private static extern uint CeboMsrSetCounterConfig64(uint handle, uint ioId, uint triggerConfigId);
+      private static extern uint CeboMsrSetCounterConfig64(uint handle, uint ioId, uint counterConfigId);
       [DllImport(DLLx86, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrGetCounterConfig")]
-      private static extern uint CeboMsrGetCounterConfig86(uint handle, uint ioId, ref uint triggerConfigId);
+      private static extern uint CeboMsrGetCounterConfig86(uint handle, uint ioId, ref uint counterConfigId);
       [DllImport(DLLx64, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrGetCounterConfig")]
-      private static extern uint CeboMsrGetCounterConfig64(uint handle, uint ioId, ref uint triggerConfigId);
+      private static extern uint CeboMsrGetCounterConfig64(uint handle, uint ioId, ref uint counterConfigId);
 
       [DllImport(DLLx86, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CeboMsrCalculateMaxBufferedInputFrames")]
       private static extern uint CeboMsrCalculateMaxBufferedInputFrames86(uint handle, ref int frames);
