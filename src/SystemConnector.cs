@@ -407,10 +407,10 @@ namespace CeboMsrNet
       /// </summary>
       internal static string GetApiVersion()
       {
-        var ident = new StringBuilder(MaxIdentLength);
-        if (Is64) { CheckError(CeboMsrGetApiVersion64(ident)); }
-        else { CheckError(CeboMsrGetApiVersion86(ident)); }
-        return ident.ToString();
+        var version = new StringBuilder(MaxIdentLength);
+        if (Is64) { CheckError(CeboMsrGetApiVersion64(version)); }
+        else { CheckError(CeboMsrGetApiVersion86(version)); }
+        return version.ToString();
       }
 
       /// <summary>
