@@ -59,11 +59,11 @@ namespace CeboMsrNet
 
         public enum TriggerConfig : uint
         {
-            OutputPulse = 0xCEB01900,
-            OutputAlternating = 0xCEB01901,
-            InputRisingEdge = 0xCEB01902,
-            InputFallingEdge = 0xCEB01903,
-            InputAlternating = 0xCEB01904
+            OutputPulse = SystemConnector.CeboMsrTriggerOutputPulse,
+            OutputAlternating = SystemConnector.CeboMsrTriggerOutputAlternating,
+            InputRisingEdge = SystemConnector.CeboMsrTriggerInputRisingEdge,
+            InputFallingEdge = SystemConnector.CeboMsrTriggerInputFallingEdge,
+            InputAlternating = SystemConnector.CeboMsrTriggerInputAlternating
         }
     }
 }
